@@ -4,6 +4,9 @@ using SecretLabs.NETMF.Hardware;
 namespace SecretLabs.NETMF.Hardware
 {
     public partial class AnalogIn : Gadgeteer.AnalogInProvider {
+        private AnalogInput _port;
+        private bool _active;
+
         public override bool Active { get { return _active; } set { _active = value; } }
 
         public override void Init(int socket, int pin) {

@@ -4,6 +4,11 @@ using SecretLabs.NETMF.Hardware;
 namespace SecretLabs.NETMF.Hardware
 {
     public partial class PWMOut : Gadgeteer.PWMOutProvider {
+        private PWM _port;
+        private bool _active;
+        private uint _period_microsec;
+        private uint _duration_microsec;
+
         public override bool Active {
             get { return _active; }
             // Turning the output off sets the duty cycle to 0 but keeps the stored period and

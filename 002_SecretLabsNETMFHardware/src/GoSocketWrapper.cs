@@ -5,6 +5,10 @@ namespace SecretLabs.NETMF.Hardware {
 
     internal partial class GoSocketWrapper : GoModule {
 
+        private GoSocket _socket;
+
+        private Pin[] _pins;
+
         /// <summary>
         /// Binds the socket, then turns its power off and back on with 100 ms pauses, so the module
         /// behind it starts from a reset state.

@@ -4,6 +4,8 @@ namespace SecretLabs.NETMF.Hardware {
 
     internal partial class NetduinoGo : Board {
 
+        private GoSocketWrapper[] _wrappers;
+
         static NetduinoGo() {
 
             Board.Hardware = new NetduinoGo();

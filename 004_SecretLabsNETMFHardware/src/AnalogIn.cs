@@ -5,6 +5,7 @@ namespace SecretLabs.NETMF.Hardware
 {
 	public class AnalogIn : AnalogInProvider
 	{
+		private AnalogInput _port;
 
 		// Overridden Methods
 

@@ -6,6 +6,9 @@ namespace SecretLabs.NETMF.Hardware
 {
 	public class PWMOut : PWMOutProvider
 	{
+		private PWM _port;
+		private bool _Active;
+
 		// Overriden Properties
 
 		public override bool Active
