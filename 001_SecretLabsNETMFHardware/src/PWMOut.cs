@@ -24,7 +24,7 @@ namespace SecretLabs.NETMF.Hardware
             // Converts the frequency to a period in nanoseconds. For example, 50 Hz gives
             // 20,000,000 ns.
             float period = (1.0F / frequency) * 1000000000.0F;
-            float highTime = period * dutyCycle;
+            float highTime = period * dutyCycle / 100;
 
             SetPulse((uint)period, (uint)highTime);
         }

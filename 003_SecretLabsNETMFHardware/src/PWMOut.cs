@@ -51,8 +51,8 @@ namespace SecretLabs.NETMF.Hardware
             // Period in nanoseconds, e.g. 1000 Hz gives 1e9/1000 = 1,000,000 ns; a frequency of
             // zero divides by zero.
             float period = (float)(1.0 / frequency * 1e9);
-            // Duty cycle multiplies the period directly, with no scaling applied.
-            float highTime = period * dutyCycle;
+            // The duty cycle is a percentage, so 50 gives half the period.
+            float highTime = period * dutyCycle / 100;
 
             SetPulse((uint)period, (uint)highTime);
         }

@@ -40,7 +40,7 @@ namespace SecretLabs.NETMF.Hardware
 		{
 			// Converts frequency in Hz to a period in ns: 50 Hz gives 20,000,000 ns.
 			float period_ns = 1f / frequency * 1000000000;
-			float highTime_ns = period_ns * dutyCycle;
+			float highTime_ns = period_ns * dutyCycle / 100;
 			SetPulse((uint)period_ns, (uint)highTime_ns);
 		}
 
