@@ -12,14 +12,6 @@ public class NetduinoClassicTests
         RuntimeHelpers.RunClassConstructor(typeof(SecretLabs.NETMF.Hardware.NetduinoClassic).TypeHandle);
     }
 
-    static string Types(int socket)
-    {
-        string types = "";
-        for (char type = 'A'; type <= 'Z'; type++)
-            if (Board.Hardware.GetSupported(socket, type)) types += type;
-        return types;
-    }
-
     [Fact]
     public void MapsSocketsToPinsSerialPortsAndTypes()
     {
@@ -29,7 +21,7 @@ public class NetduinoClassicTests
         Assert.Equal(Cpu.Pin.GPIO_NONE, board.GetPin(2, 7));
         Assert.Equal(Cpu.Pin.GPIO_NONE, board.GetPin(4, 3));
         Assert.Equal(new[] { "COM1", "N/A", "COM2", "N/A" }, new[] { board.GetSerial(1), board.GetSerial(2), board.GetSerial(3), board.GetSerial(4) });
-        Assert.Equal(new[] { "SUXY", "AIX", "PUXY", "" }, new[] { Types(1), Types(2), Types(3), Types(4) });
+        Assert.Equal(new[] { "SUXY", "AIX", "PUXY", "" }, new[] { BoardTypes.Of(1), BoardTypes.Of(2), BoardTypes.Of(3), BoardTypes.Of(4) });
     }
 
     [Fact]

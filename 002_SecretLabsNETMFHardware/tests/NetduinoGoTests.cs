@@ -32,10 +32,7 @@ public class NetduinoGoTests
         for (int socket = 1; socket <= 8; socket++)
         {
             Assert.Equal(socket <= 4 ? "COM1" : "COM2", Board.Hardware.GetSerial(socket));
-            string types = "";
-            for (char type = 'A'; type <= 'Z'; type++)
-                if (Board.Hardware.GetSupported(socket, type)) types += type;
-            Assert.Equal("SUXY", types);
+            Assert.Equal("SUXY", BoardTypes.Of(socket));
         }
     }
 }

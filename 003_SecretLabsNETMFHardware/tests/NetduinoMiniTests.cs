@@ -12,14 +12,6 @@ public class NetduinoMiniTests
         RuntimeHelpers.RunClassConstructor(typeof(SecretLabs.NETMF.Hardware.NetduinoMini).TypeHandle);
     }
 
-    static string Types(int socket)
-    {
-        string types = "";
-        for (char type = 'A'; type <= 'Z'; type++)
-            if (Board.Hardware.GetSupported(socket, type)) types += type;
-        return types;
-    }
-
     [Fact]
     public void MapsSocketsToPinsSerialPortsAndTypes()
     {
@@ -29,7 +21,7 @@ public class NetduinoMiniTests
         Assert.Equal(Cpu.Pin.GPIO_NONE, board.GetPin(1, 3));
         Assert.Equal(Cpu.Pin.GPIO_NONE, board.GetPin(4, 4));
         Assert.Equal(new[] { "COM1", "N/A", "N/A" }, new[] { board.GetSerial(1), board.GetSerial(2), board.GetSerial(3) });
-        Assert.Equal(new[] { "SU", "I", "APXY", "" }, new[] { Types(1), Types(2), Types(3), Types(4) });
+        Assert.Equal(new[] { "SU", "I", "APXY", "" }, new[] { BoardTypes.Of(1), BoardTypes.Of(2), BoardTypes.Of(3), BoardTypes.Of(4) });
     }
 
     [Fact]

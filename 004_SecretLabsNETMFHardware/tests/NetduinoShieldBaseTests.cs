@@ -12,14 +12,6 @@ public class NetduinoShieldBaseTests
         RuntimeHelpers.RunClassConstructor(typeof(ShieldBase).TypeHandle);
     }
 
-    static string Types(int socket)
-    {
-        string types = "";
-        for (char type = 'A'; type <= 'Z'; type++)
-            if (Board.Hardware.GetSupported(socket, type)) types += type;
-        return types;
-    }
-
     [Fact]
     public void MapsSocketsToPinsSerialPortsTypesAndChannels()
     {
@@ -28,7 +20,7 @@ public class NetduinoShieldBaseTests
         Assert.Equal((Cpu.Pin)6, board.GetPin(3, 8));
         Assert.Equal(Cpu.Pin.GPIO_NONE, board.GetPin(2, 7));
         Assert.Equal(new[] { "COM1", "N/A", "COM2" }, new[] { board.GetSerial(1), board.GetSerial(2), board.GetSerial(3) });
-        Assert.Equal(new[] { "SUXY", "AIX", "PUXY", "" }, new[] { Types(1), Types(2), Types(3), Types(4) });
+        Assert.Equal(new[] { "SUXY", "AIX", "PUXY", "" }, new[] { BoardTypes.Of(1), BoardTypes.Of(2), BoardTypes.Of(3), BoardTypes.Of(4) });
         Assert.Equal(Cpu.AnalogChannel.ANALOG_5, ShieldBase.GetAnalog(2, 9));
         Assert.Equal(Cpu.AnalogChannel.ANALOG_NONE, ShieldBase.GetAnalog(2, 7));
         Assert.Equal(Cpu.AnalogChannel.ANALOG_NONE, ShieldBase.GetAnalog(3, 3));
