@@ -1,5 +1,6 @@
 namespace SecretLabs.NETMF.Hardware {
     public class AnalogIn : Gadgeteer.AnalogInProvider {
+        private AnalogInput _port;
         private bool _active;
         public override void Init(int socket, int pin) {
             _port = new AnalogInput(Gadgeteer.Board.Hardware.GetPin(socket, pin));

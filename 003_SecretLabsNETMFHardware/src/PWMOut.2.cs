@@ -1,5 +1,9 @@
 namespace SecretLabs.NETMF.Hardware {
     public class PWMOut : Gadgeteer.PWMOutProvider {
+        private PWM _port;
+        private bool _active;
+        private uint _period_microsec;
+        private uint _duration_microsec;
         /// <summary>
         /// Turning the output off drives the duty cycle to zero, and turning it on reapplies the
         /// stored pulse.
@@ -24,7 +28,7 @@ namespace SecretLabs.NETMF.Hardware {
         public override void Set(int frequency, byte dutyCycle) {
             // For example, 1000 Hz gives a period of 1,000,000 ns.
             float T_ns = (1.0f / (float)frequency) * 1e9f;
-            float H_ns = T_ns * dutyCycle;
+            float H_ns = T_ns * dutyCycle / 100;
             SetPulse((uint)T_ns, (uint)H_ns);
         }
         public override void SetPulse(uint period_ns, uint highTime_ns) {
