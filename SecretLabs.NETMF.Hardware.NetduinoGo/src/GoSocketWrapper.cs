@@ -15,8 +15,6 @@ namespace SecretLabs.NETMF.Hardware {
         /// </summary>
         public GoSocketWrapper(int socket) {
 
-            _socket = null;
-
             _socket = (GoSocket)socket;
 
             base.BindSocket(_socket);

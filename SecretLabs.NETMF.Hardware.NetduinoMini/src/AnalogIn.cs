@@ -32,7 +32,7 @@ namespace SecretLabs.NETMF.Hardware
         public override double ReadProportion()
         {
             // Proportion of full scale, e.g. 512 reads as 0.5.
-            return (double)_port.Read() / 1024.0;
+            return _port.Read() / 1024.0;
         }
 
         public override double ReadVoltage()

@@ -27,7 +27,7 @@ namespace SecretLabs.NETMF.Hardware {
         }
         public override void Set(int frequency, byte dutyCycle) {
             // For example, 1000 Hz gives a period of 1,000,000 ns.
-            float T_ns = (1.0f / (float)frequency) * 1e9f;
+            float T_ns = (1.0f / frequency) * 1e9f;
             float H_ns = T_ns * dutyCycle / 100;
             SetPulse((uint)T_ns, (uint)H_ns);
         }

@@ -8,7 +8,7 @@ namespace SecretLabs.NETMF.Hardware
     /// PWM driver that caches period and high time in microseconds so the pulse can be reapplied
     /// whenever the output is switched on.
     /// </summary>
-    public class PWMOut : global::Gadgeteer.PWMOutProvider
+    public class PWMOut : PWMOutProvider
     {
         PWM _port;
         bool _active;

@@ -34,7 +34,7 @@ namespace SecretLabs.NETMF.Hardware
 
 		public AnalogIn()
 		{
-			_port = null; return;
+			_port = null;
 		}
 
 	}

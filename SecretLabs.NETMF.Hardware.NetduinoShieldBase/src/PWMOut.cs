@@ -49,10 +49,8 @@ namespace SecretLabs.NETMF.Hardware
 			// The division happens in uint, so sub-microsecond remainders are dropped. For
 			// example, 20,000,000 ns becomes a Period of 20000 and 1,500,000 ns becomes a Duration
 			// of 1500.
-			float period_us = period_ns / 1000;
-			float highTime_us = highTime_ns / 1000;
-			_port.Duration = (uint)highTime_us;
-			_port.Period = (uint)period_us;
+			_port.Duration = highTime_ns / 1000;
+			_port.Period = period_ns / 1000;
 		}
 
 		// Constructors
