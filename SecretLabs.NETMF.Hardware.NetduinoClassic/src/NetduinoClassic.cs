@@ -21,7 +21,7 @@ namespace SecretLabs.NETMF.Hardware
         public override Microsoft.SPOT.Hardware.Cpu.Pin GetPin(int socket, int pin) {
             if(socket == 1)
             {
-                if(pin == 3) return (Microsoft.SPOT.Hardware.Cpu.Pin)12;
+                if(pin == 3) return Microsoft.SPOT.Hardware.Cpu.Pin.GPIO_Pin12;
                 if(pin == 4) return (Microsoft.SPOT.Hardware.Cpu.Pin)28;
                 if(pin == 5) return (Microsoft.SPOT.Hardware.Cpu.Pin)27;
                 if(pin == 6) return (Microsoft.SPOT.Hardware.Cpu.Pin)52;
@@ -35,22 +35,22 @@ namespace SecretLabs.NETMF.Hardware
                 if(pin == 4) return (Microsoft.SPOT.Hardware.Cpu.Pin)60;
                 if(pin == 5) return (Microsoft.SPOT.Hardware.Cpu.Pin)61;
                 if(pin == 6) return (Microsoft.SPOT.Hardware.Cpu.Pin)62;
-                if(pin == 8) return (Microsoft.SPOT.Hardware.Cpu.Pin)10;
-                if(pin == 9) return (Microsoft.SPOT.Hardware.Cpu.Pin)11;
+                if(pin == 8) return Microsoft.SPOT.Hardware.Cpu.Pin.GPIO_Pin10;
+                if(pin == 9) return Microsoft.SPOT.Hardware.Cpu.Pin.GPIO_Pin11;
             }
             else if(socket == 3)
             {
-                if(pin == 3) return (Microsoft.SPOT.Hardware.Cpu.Pin)3;
-                if(pin == 4) return (Microsoft.SPOT.Hardware.Cpu.Pin)1;
-                if(pin == 5) return (Microsoft.SPOT.Hardware.Cpu.Pin)0;
-                if(pin == 6) return (Microsoft.SPOT.Hardware.Cpu.Pin)4;
+                if(pin == 3) return Microsoft.SPOT.Hardware.Cpu.Pin.GPIO_Pin3;
+                if(pin == 4) return Microsoft.SPOT.Hardware.Cpu.Pin.GPIO_Pin1;
+                if(pin == 5) return Microsoft.SPOT.Hardware.Cpu.Pin.GPIO_Pin0;
+                if(pin == 6) return Microsoft.SPOT.Hardware.Cpu.Pin.GPIO_Pin4;
                 if(pin == 7) return (Microsoft.SPOT.Hardware.Cpu.Pin)51;
                 if(pin == 8) return (Microsoft.SPOT.Hardware.Cpu.Pin)53;
                 if(pin == 9) return (Microsoft.SPOT.Hardware.Cpu.Pin)54;
             }
 
-            // Any socket or pin not mapped above gets -1, cast unchecked, as a "no pin" value.
-            return unchecked((Microsoft.SPOT.Hardware.Cpu.Pin)(-1));
+            // Any socket or pin not mapped above gets GPIO_NONE, the "no pin" value.
+            return Microsoft.SPOT.Hardware.Cpu.Pin.GPIO_NONE;
         }
 
         /// <summary>

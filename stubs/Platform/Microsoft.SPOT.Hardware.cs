@@ -13,6 +13,8 @@ namespace Microsoft.SPOT.Hardware
             GPIO_NONE = -1,
             GPIO_Pin0 = 0,
             GPIO_Pin1 = 1,
+            GPIO_Pin3 = 3,
+            GPIO_Pin4 = 4,
             GPIO_Pin10 = 10,
             GPIO_Pin11 = 11,
             GPIO_Pin12 = 12,
